@@ -25,9 +25,9 @@ public class EnemyHeli : MonoBehaviour
         // The rotor's parent is tilted to show pitch; the rotor itself only spins.
         heliParent = Rotor.parent;
 
-        StartCoroutine("FlightBehavior");
-
         altitude = Random.Range(10f, 20f);
+
+        StartCoroutine("FlightBehavior");
     }
 
     IEnumerator FlightBehavior()

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks the player.
+/// </summary>
+public class PlayerEntity : MonoBehaviour
+{
+}

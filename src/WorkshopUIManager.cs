@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class WorkshopUIManager : MonoBehaviour
+{
+    public int _SelectedMissle;
+    public int _SelectedCannon;
+}
