@@ -91,9 +91,9 @@ public class BossComponentsMovement : MonoBehaviour
 
     IEnumerator ActivateTank()
     {
-        // A new pair comes in only once both tanks of the current pair reach 0 health; the first
+        // A new pair comes in only once every tank of the current wave reaches 0 health; the first
         // pair needs no kills.
-        if ((isFirstTimeTank||tanks[currentTank].GetComponent<HealthController>().health <= 0 && tanks[currentTank+1].GetComponent<HealthController>().health <= 0))
+        if ((isFirstTimeTank||tanks[currentTank].GetComponent<HealthController>().health <= 0 && (currentTank+1 >= tanks.Length || tanks[currentTank+1].GetComponent<HealthController>().health <= 0)))
         {
             if (tankIndex >= tanks.Length)
             {

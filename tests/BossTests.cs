@@ -28,6 +28,18 @@ public class BossTests : SceneTest
 			&& enemy.GetComponent<SceneToUIPosition>().arrow.activeSelf;
 	}
 
+	static BossComponentsMovement Fight(HealthController[] tanks, HealthController[] turrets)
+	{
+		BossComponentsMovement fight = Make<BossComponentsMovement>("fight");
+		fight.tanks = System.Array.ConvertAll(tanks, t => t.gameObject);
+		fight.turrets = System.Array.ConvertAll(turrets, t => t.gameObject);
+		fight.targetPosition1 = new GameObject("target 1");
+		fight.targetPosition1.transform.position = new Vector3(-50, 0, 0);
+		fight.targetPosition2 = new GameObject("target 2");
+		fight.targetPosition2.transform.position = new Vector3(50, 0, 0);
+		return fight;
+	}
+
 	[Fact]
 	public void WavesComeInPairsAndTheBossOpensWhenEightAreLeft()
 	{
@@ -40,15 +52,9 @@ public class BossTests : SceneTest
 		HealthController gun = Enemy("boss gun", -10);
 		for (int i = 0; i < 6; i++)
 			Make<HealthController>("escort " + i);
-		BossComponentsMovement fight = Make<BossComponentsMovement>("fight");
+		BossComponentsMovement fight = Fight(tanks, turrets);
 		fight.boss = boss.gameObject;
 		fight.bossGuns = new[] { gun.gameObject };
-		fight.tanks = System.Array.ConvertAll(tanks, t => t.gameObject);
-		fight.turrets = System.Array.ConvertAll(turrets, t => t.gameObject);
-		fight.targetPosition1 = new GameObject("target 1");
-		fight.targetPosition1.transform.position = new Vector3(-50, 0, 0);
-		fight.targetPosition2 = new GameObject("target 2");
-		fight.targetPosition2.transform.position = new Vector3(50, 0, 0);
 
 		Run(0.1f);
 		Assert.True(On(tanks[0]) && On(tanks[1]));
@@ -77,5 +83,21 @@ public class BossTests : SceneTest
 		Assert.Equal(Scorecard.GetInstance().TotalEnemies - 8, Scorecard.GetInstance().EnemiesKilled);
 		Assert.False(boss.noHit);
 		Assert.True(gun.GetComponentInChildren<AIController>().enable);
+	}
+
+	[Fact]
+	public void TheTurretWavesGoOnWhenTheSingleTankOfAnOddLastWaveDies()
+	{
+		Make<HealthController>("player").gameObject.AddComponent<PlayerEntity>();
+		HealthController[] tanks = { Enemy("tank 0", 0), Enemy("tank 1", 10), Enemy("tank 2", 20) };
+		HealthController[] turrets = { Enemy("turret 0", 40), Enemy("turret 1", 50), Enemy("turret 2", 60) };
+		Fight(tanks, turrets);
+
+		Run(5.2f);
+		Kill(tanks[0], tanks[1]);
+		Assert.True(On(tanks[2]) && On(turrets[0]) && On(turrets[1]));
+		Run(5);
+		Kill(tanks[2], turrets[0], turrets[1]);
+		Assert.True(On(turrets[2]));
 	}
 }
