@@ -4,7 +4,7 @@ public class AirCraftExplosion : MonoBehaviour
 {
 
     public GameObject explosionPrefab;
-    private bool demaged;
+    private bool damaged;
     private HealthController hc;
     private float damage1;
 
@@ -21,9 +21,9 @@ public class AirCraftExplosion : MonoBehaviour
     public void activateExplosion(HealthController hcEnemy , float damage)
     {
         // Ignored while an explosion is pending or visible, so one strike cannot stack damage.
-        if (!explosionPrefab.activeInHierarchy && !demaged)
+        if (!explosionPrefab.activeInHierarchy && !damaged)
         {
-            demaged = true;
+            damaged = true;
             hc = hcEnemy;
             damage1 = damage;
             // Damage lands 1 second after the call, and the effect hides at 4 seconds, which also
@@ -42,7 +42,7 @@ public class AirCraftExplosion : MonoBehaviour
     }
     public void disableExplosion()
     {
-        demaged = false;
+        damaged = false;
         explosionPrefab.SetActive(false);
     }
 

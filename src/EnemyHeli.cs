@@ -58,14 +58,14 @@ public class EnemyHeli : MonoBehaviour
         {
             float timer = 5f;
             // Target keeps the heli's own height, so only yaw turns toward the player.
-            Quaternion targetRotaiton = Quaternion.LookRotation(new Vector3(_Player.transform.position.x, this.transform.position.y, _Player.transform.position.z) - transform.position, Vector3.up);
+            Quaternion targetRotation = Quaternion.LookRotation(new Vector3(_Player.transform.position.x, this.transform.position.y, _Player.transform.position.z) - transform.position, Vector3.up);
             Quaternion initialRotation = transform.rotation;
             while (timer >0)
             {
                 timer -= Time.deltaTime;
                 // Fraction runs 0 to 1 as timer drops from 5 to 0, a linear turn over 5 seconds
                 // from a fixed start.
-                transform.rotation = Quaternion.Lerp(initialRotation, targetRotaiton, (5f - timer) / 5);
+                transform.rotation = Quaternion.Lerp(initialRotation, targetRotation, (5f - timer) / 5);
                 heliParent.localRotation = Quaternion.Lerp(heliParent.localRotation, neutralRotation, Time.deltaTime);
                 yield return new WaitForEndOfFrame();
             }
