@@ -61,7 +61,7 @@ public class CostUpdate : MonoBehaviour
 			
 			int gold =0;
 			// An unowned selected missile shows the buy timer, an owned one the upgrade timer.
-			if(!TimerPreference.CanUseMissle((int)_Workshop._SelectedMissle))
+			if(!TimerPreference.CanUseMissle(_Workshop._SelectedMissle))
 			{
 				gold = (int)Mathf.Ceil((float)(TimerPreference.MissleBuy - System.DateTime.UtcNow).TotalSeconds / 60 / Constants.PerGoldTime);
 			}
@@ -74,7 +74,7 @@ public class CostUpdate : MonoBehaviour
 		else
 		{
 			int gold =0;
-			if(!TimerPreference.CanUseCannon((int)_Workshop._SelectedCannon))
+			if(!TimerPreference.CanUseCannon(_Workshop._SelectedCannon))
 			{
 				gold = (int)Mathf.Ceil((float)(TimerPreference.CannonBuy - System.DateTime.UtcNow).TotalSeconds / 60 / Constants.PerGoldTime);
 			}
